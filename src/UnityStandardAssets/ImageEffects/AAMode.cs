@@ -1,0 +1,20 @@
+using UnityEngine;
+
+
+namespace UnityStandardAssets.ImageEffects
+{
+    /// <summary>
+    /// Explicit numbers fix the stored integer for each mode. Reordering the members keeps saved
+    /// settings valid.
+    /// </summary>
+    public enum AAMode
+    {
+        FXAA2 = 0,
+        FXAA3Console = 1,
+        FXAA1PresetA = 2,
+        FXAA1PresetB = 3,
+        NFAA = 4,
+        SSAA = 5,
+        DLAA = 6,
+    }
+}
