@@ -11,12 +11,12 @@ public GameObject[] button;
 			// Every slot gets the same object named "Button", so the SetActive calls below all act
 			// on that one object and leave it inactive.
 			button [i] = GameObject.Find ("Button");
+			}
 				button [1].SetActive (true);
 				button [2].SetActive (false);
 				button [1].SetActive (false);
 				button [1].SetActive (false);
 				button [1].SetActive (false);
-			}
 	}
 
 	// Update is called once per frame
