@@ -82,7 +82,7 @@ public static class Program
 
     static void Show(GameObject go)
     {
-        Console.WriteLine(go.name + ": " + (go.activeInHierarchy ? "active" : "inactive") + " at " + go.transform.position);
+        Console.WriteLine(go.name + ": " + (go.activeInHierarchy ? "active" : "inactive") + " at " + go.transform.position + " turned " + go.transform.rotation);
         foreach (var c in go.GetComponents<Component>().Where(c => !(c is Transform)))
         {
             var type = c.GetType();
