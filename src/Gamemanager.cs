@@ -43,6 +43,7 @@ public class Gamemanager : MonoBehaviour {
     /// </summary>
     public static int totalenemy;
     private float counter;
+    private float standcounter;
     private int total;
     public GameObject heliround;
     public GameObject helilift;
@@ -195,17 +196,16 @@ public class Gamemanager : MonoBehaviour {
                 gameoverpanel.gameObject.SetActive(true);
                 break;
         }
-        // Both timers share counter, so while running soldiers remain, counter is reset after 15 s
-        // and never reaches 18 s. Stand soldiers only come once running spawns are done.
+        // Each timer has its own counter: a running soldier every 15 s, a stand soldier every 18 s.
         // spawnenemy starts at 1, so TotalEnemy - 1 timed spawns follow. With TotalEnemy 2, one
         // spawn comes after 15 s.
         if (standspawn < standenemy1){
             float waitfor = 18f;
-            counter += Time.deltaTime;
-            if (waitfor < counter){
+            standcounter += Time.deltaTime;
+            if (waitfor < standcounter){
                 standspawn++;
                 standsoildier();
-                counter = 0;
+                standcounter = 0;
             }
         }
         if (spawnenemy < TotalEnemy){

@@ -18,8 +18,6 @@ public class crosshair : MonoBehaviour
     {
         Ray ray = Camera.main.ScreenPointToRay(new Vector3(Screen.width / 2f, Screen.height / 2f, 0));
         RaycastHit hit;
-        // When the ray hits nothing, the colour is left unchanged, so red can stay on after aiming
-        // at the sky.
         if (Physics.Raycast(ray, out hit))
         {
             if (hit.collider.tag == "Enemy")
@@ -31,6 +29,10 @@ public class crosshair : MonoBehaviour
                 cross.GetComponent<GUITexture>().color = Color.white;
             }
 
+        }
+        else
+        {
+            cross.GetComponent<GUITexture>().color = Color.white;
         }
 
     }

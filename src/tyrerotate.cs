@@ -12,8 +12,8 @@ public class tyrerotate : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-        // A full 360-degree turn about X every frame, not scaled by frame time.
-        backtyre.transform.Rotate(360f,0f,0f);
+        // One full turn about X a second, scaled by frame time.
+        backtyre.transform.Rotate(360f * Time.deltaTime,0f,0f);
 
 	}
 }

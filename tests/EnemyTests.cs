@@ -202,6 +202,10 @@ public class EnemyTests : GameTest
         var before = parts.Select(t => t.localRotation).ToArray();
         Engine.Frame();
         Assert.All(parts.Zip(before), p => Assert.NotEqual(p.Second, p.First.localRotation));
+        var tyre = GameObject.Find("backtyre").transform;
+        var tyreUp = tyre.rotation * Vector3.up;
+        Engine.Run(0.1f);
+        Assert.True(Vector3.Distance(tyre.rotation * Vector3.up, tyreUp) > 0.5f);
 
         Load("Menu");
         var cube = GameObject.Find("cube").transform;
@@ -213,9 +217,8 @@ public class EnemyTests : GameTest
         var round = GameObject.Find("Z11W BF3 (2)").transform;
         Engine.Run(9);
         Assert.True(round.position.x > -10 && round.position.x < 0);
-        Engine.Run(3);
-        Assert.True(Vector3.Distance(round.position, GameObject.Find("position1").transform.position) < 5);
-        Assert.True(round.position.x > 0);
+        Engine.Run(11);
+        Assert.Equal(GameObject.Find("position2").transform.position, round.position);
     }
 
     [Fact]

@@ -47,8 +47,7 @@ namespace com.ootii.Collections
         /// </summary>
         public static bool Contains<T>(this T[] rArray, T rValue)
         {
-            // A null element makes item.Equals throw.
-            return Array.Exists(rArray, item => item.Equals(rValue));
+            return Array.Exists(rArray, item => Equals(item, rValue));
         }
     }
 }
