@@ -154,9 +154,6 @@ public class Gamemanager : MonoBehaviour {
                 gameoverpanel.gameObject.SetActive(false);
                 break;
             case "pausepanel":
-                if (togle)
-                {
-                }
                 // At timeScale 0, Time.deltaTime is 0, so the spawn timers below stop while this
                 // panel is shown.
                 Time.timeScale = 0;
@@ -170,9 +167,6 @@ public class Gamemanager : MonoBehaviour {
                 gameoverpanel.gameObject.SetActive(false);
                 break;
             case "completepanel":
-                if (togle)
-                {
-                }
                 Time.timeScale = 0;
                 AudioListener.volume = 0;
                 heliround.gameObject.SetActive(true);
@@ -183,9 +177,6 @@ public class Gamemanager : MonoBehaviour {
                 gameoverpanel.gameObject.SetActive(false);
                 break;
             case "gameoverpanel":
-                if (togle)
-                {
-                }
                 Time.timeScale = 0;
                 AudioListener.volume = 0;
                 heliround.gameObject.SetActive(true);

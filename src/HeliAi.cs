@@ -66,8 +66,6 @@ public class HeliAi : MonoBehaviour {
                     counter = 0;
                 }
             }
-            else{
-            }
         }
         else if (helifire >= 3){
             // Destroy is delayed 0.3 s, so Update keeps running. togle makes the kill count drop

@@ -55,8 +55,6 @@ public class HeliAi1 : MonoBehaviour {
                     counter = 0;
                 }
             }
-            else{
-            }
         }
         else if (helifire >= 3){
             // togle keeps the kill from being counted twice during the 0.3 s before Destroy takes

@@ -68,9 +68,6 @@ public class helienemylift : MonoBehaviour {
             }
 
 		}
-		else if (destroy) {
-			
-        }
 
 	}
     IEnumerator delayroop()

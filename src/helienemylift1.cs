@@ -66,9 +66,6 @@ public class helienemylift1 : MonoBehaviour {
             }
 
 		}
-		else if (destroy) {
-			
-        }
 
 	}
     IEnumerator delayroop()
