@@ -45,7 +45,7 @@ public class EnemyAi : MonoBehaviour
         // Waypoints are the objects named target1 to target12. A missing name leaves a null entry.
         targets = new GameObject[12];
 
-        for(int i=0;i<12;i++)
+        for(int i=0;i<targets.Length;i++)
         {
             targets[i] = GameObject.Find("target" +(i+1));
         }

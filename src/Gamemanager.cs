@@ -89,11 +89,11 @@ public class Gamemanager : MonoBehaviour {
         // Expects scene objects named standSpawnpoint1..standSpawnpoint5 and
         // Spawnpoint1..Spawnpoint9.
         standspawnpoint = new GameObject[5];
-        for (int ij = 0; ij < 5; ij++){
+        for (int ij = 0; ij < standspawnpoint.Length; ij++){
             standspawnpoint[ij] = GameObject.Find("standSpawnpoint" + (ij + 1));
         }
         spawnspoints=new GameObject[9]; 
-		for (int i=0;i<9;i++){
+		for (int i=0;i<spawnspoints.Length;i++){
             spawnspoints[i] = GameObject.Find("Spawnpoint" + (i + 1));
         }
         // These loops use the Inspector values of TotalEnemy and standenemy1, because the level

@@ -35,7 +35,7 @@ public class heliliftAi : MonoBehaviour
         anim = GetComponent<Animator>();
         agent = GetComponent<NavMeshAgent>();
         targets = new GameObject[6];
-        for (int i = 0; i < 6; i++)
+        for (int i = 0; i < targets.Length; i++)
         {
             // These look up objects named p1 to p6. If any is missing, its slot is null and will
             // throw when chosen.

@@ -6,7 +6,7 @@ public GameObject[] button;
 	void Start ()
 	{
 		button =new GameObject[5];
-		for(int i=0;i<5;i++)
+		for(int i=0;i<button.Length;i++)
 			{
 			// Every slot gets the same object named "Button", so the SetActive calls below all act
 			// on that one object and leave it inactive.
