@@ -31,7 +31,7 @@ public class helienemylift : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (!destroy) {
-			// Drops continue while soldierno is 0 through 4, which gives five soldiers in all. At
+			// Drops continue while soildierno is 0 through 4, which gives five soldiers in all. At
 			// exactly 5 the helicopter switches to leaving.
 			if (soildierno <= 4)
             {
@@ -59,7 +59,7 @@ public class helienemylift : MonoBehaviour {
 				}
 			} else if (soildierno == 5) {
                 
-                // This is started again on every frame while soldierno is 5. Each run waits 5
+                // This is started again on every frame while soildierno is 5. Each run waits 5
                 // seconds, then takes a single movement step and hides the rope.
                 StartCoroutine("delayroop");
 

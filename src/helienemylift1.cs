@@ -29,7 +29,7 @@ public class helienemylift1 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (!destroy) {
-			// Drops while soldierno is 0 through 2, which is three soldiers. The value 3 triggers
+			// Drops while soildierno is 0 through 2, which is three soldiers. The value 3 triggers
 			// the leaving coroutine.
 			if (soildierno <= 2)
             {
@@ -57,7 +57,7 @@ public class helienemylift1 : MonoBehaviour {
 				}
 			} else if (soildierno == 3) {
                 
-                // A new coroutine starts every frame at soldierno 3. Each one moves the helicopter
+                // A new coroutine starts every frame at soildierno 3. Each one moves the helicopter
                 // only one frame's step after its 5-second wait.
                 StartCoroutine("delayroop");
 
